@@ -76,8 +76,8 @@ public class Food : MonoBehaviour {
 
 		if (bDepth) {
 			iListNum = MyMethod.getFoodTargetNum(ref gcGame.listFoodAppear,iFoodNum);
-			// The entry at index 0 never has its depth rewritten here.
-			if (iListNum != 0) {
+			// 9999 means the entry is no longer in the list.
+			if (iListNum != 9999) {
 				// Lower characters draw in front: y = 120 gives depth -120, y = -50 gives depth
 				// 50.
 				gcGame.listFoodAppear[iListNum].uisObj.depth = Mathf.RoundToInt(gcGame.listFoodAppear[iListNum].goObj.transform.localPosition.y * -1);
