@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 using NendUnityPlugin.AD;
 
 
@@ -65,9 +66,33 @@ public class AdsManagerBanner : MonoBehaviour {
 	/* ==========
 		_Public	setDispersion
 		
-		_Data	zeigt das Banner des Netzwerks, das am weitesten hinter seiner Rate liegt.
+		_Data	zeigt das Banner neu und wechselt alle fSwitchTime Sekunden das Netzwerk.
 	========== */
 	public void setDispersion()
+	{
+		setHide();
+		setSwitch();
+		StartCoroutine( "scSwitch" );
+	}
+	
+	
+	private IEnumerator scSwitch()
+	{
+		while ( true )
+		{
+			yield return new WaitForSeconds( C_AdsDataBanner.fSwitchTime );
+			setSwitch();
+		}
+	}
+	
+	
+	/* ==========
+		_Private	setSwitch
+		
+		_Data	w&auml;hlt das Netzwerk, das am weitesten hinter seiner Rate liegt; ein anderes als das
+				gezeigte wird gewechselt, dasselbe bleibt stehen.
+	========== */
+	private void setSwitch()
 	{
 		string strAdn = null;
 		
@@ -88,26 +113,52 @@ public class AdsManagerBanner : MonoBehaviour {
 			return;
 		}
 		
-		setHide();
-		
 		if ( strAdn == "Nend" )
 		{
-			C_AdsDataBanner.gcNend.Show();
 			C_AdsDataBanner.iDispNumNend++;
 		}
 		else
 		{
-			C_AdsDataBanner.gcZucks.Show();
 			C_AdsDataBanner.iDispNumZucks++;
 		}
 		
 		C_AdsDataBanner.strPrevAdn = C_AdsDataBanner.strNowAdn;
 		C_AdsDataBanner.strNowAdn = strAdn;
+		
+		if ( C_AdsDataBanner.strNowAdn == C_AdsDataBanner.strPrevAdn )
+		{
+			return;
+		}
+		
+		// After a hide, or on the first show, no network was shown before.
+		if ( C_AdsDataBanner.strPrevAdn == "Nend" )
+		{
+			C_AdsDataBanner.gcNend.Hide();
+		}
+		else if ( C_AdsDataBanner.strPrevAdn == "Zucks" )
+		{
+			C_AdsDataBanner.gcZucks.Hide();
+		}
+		
+		if ( strAdn == "Nend" )
+		{
+			C_AdsDataBanner.gcNend.Show();
+		}
+		else
+		{
+			C_AdsDataBanner.gcZucks.Show();
+		}
 	}
 	
 	
+	/// <summary>
+	/// Ends the switching; no network is shown after this.
+	/// </summary>
 	public void setHide()
 	{
+		StopCoroutine( "scSwitch" );
+		C_AdsDataBanner.strNowAdn = null;
+		
 		if ( C_AdsDataBanner.gcNend != null )
 		{
 			C_AdsDataBanner.gcNend.Hide();

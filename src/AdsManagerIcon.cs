@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 using NendUnityPlugin.AD;
 
 
@@ -43,23 +44,59 @@ public class AdsManagerIcon : MonoBehaviour {
 	}
 	
 	
+	/* ==========
+		_Public	setDispersion
+		
+		_Data	zeigt das Symbol neu und w&auml;hlt alle fSwitchTime Sekunden wieder.
+	========== */
 	public void setDispersion()
+	{
+		setHide();
+		setSwitch();
+		StartCoroutine( "scSwitch" );
+	}
+	
+	
+	private IEnumerator scSwitch()
+	{
+		while ( true )
+		{
+			yield return new WaitForSeconds( C_AdsDataIcon.fSwitchTime );
+			setSwitch();
+		}
+	}
+	
+	
+	/// <summary>
+	/// nend is the only network, so it is shown only where none was shown before and then stays.
+	/// </summary>
+	private void setSwitch()
 	{
 		if ( C_AdsDataIcon.bUseNend == false )
 		{
 			return;
 		}
 		
-		C_AdsDataIcon.gcNend.Show();
 		C_AdsDataIcon.iDispNumNend++;
 		
 		C_AdsDataIcon.strPrevAdn = C_AdsDataIcon.strNowAdn;
 		C_AdsDataIcon.strNowAdn = "Nend";
+		
+		if ( C_AdsDataIcon.strNowAdn != C_AdsDataIcon.strPrevAdn )
+		{
+			C_AdsDataIcon.gcNend.Show();
+		}
 	}
 	
 	
+	/// <summary>
+	/// Ends the switching; no network is shown after this.
+	/// </summary>
 	public void setHide()
 	{
+		StopCoroutine( "scSwitch" );
+		C_AdsDataIcon.strNowAdn = null;
+		
 		if ( C_AdsDataIcon.gcNend != null )
 		{
 			C_AdsDataIcon.gcNend.Hide();

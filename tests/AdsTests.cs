@@ -48,13 +48,23 @@ public class AdsTests {
 		Play.Fresh();
 		Engine.Load("Extension1");
 		Assert.Equal("NZNZ", Turns(4));
+		// Left shown, it switches once fSwitchTime (20 s) has passed, and only once.
+		Engine.Run(19.9f);
+		Assert.True(Banner.gcZucks.bShow);
+		Engine.Run(0.2f);
+		Assert.True(Banner.gcNend.bShow && !Banner.gcZucks.bShow);
+		Assert.Equal(3, Banner.iDispNumNend);
 		Player.Tap("BannerHide");
+		Engine.Run(45f);
 		Assert.False(Banner.gcNend.bShow || Banner.gcZucks.bShow);
 
 		Play.Fresh();
 		((GameObject)Resources.Load("Prefabs/AdsBanner")).GetComponent<AdsManagerBanner>().C_AdsDataBanner.iRateNend = 2;
 		Engine.Load("Extension1");
 		Assert.Equal("NZNNZN", Turns(6));
+		// Chosen again, nend stays shown: not hidden and shown anew.
+		Assert.Equal("", Play.Printed(() => Engine.Run(20.1f)));
+		Assert.Equal(5, Banner.iDispNumNend);
 		Assert.Empty(Engine.Errors);
 	}
 
