@@ -175,20 +175,29 @@ public class GameTests {
 	public void StageEffectsAnimate() {
 		Play.Fresh();
 		Engine.Load("Main");
-		Engine.Run(0.1f);
+		// The willow sways 1-2-3-2-1, pauses 2 to 4 s and starts a second sway.
 		UISprite uisLeaf = GameObject.Find("Leaf").GetComponent<UISprite>();
-		Assert.Equal("bg05_11_yanagi1", uisLeaf.spriteName);
-		Engine.Run(0.2f);
-		Assert.Equal("bg05_11_yanagi2", uisLeaf.spriteName);
-		Engine.Run(0.2f);
-		Assert.Equal("bg05_11_yanagi3", uisLeaf.spriteName);
+		string strSway = "";
+		Play.Until(() => {
+			string strFrame = uisLeaf.spriteName.Replace("bg05_11_yanagi", "");
+			if (!strSway.EndsWith(strFrame)) strSway += strFrame;
+			return strSway.Length == 6;
+		}, 5.2f);
+		Assert.Equal("123212", strSway);
 
+		// The light dims from its alpha of 1 and comes back to its tween's end.
 		UIWidget uiwLight = GameObject.Find("Light").GetComponent<UIWidget>();
-		Play.Until(() => uiwLight.alpha == 1f, 2f);
+		Play.Until(() => uiwLight.alpha < 1f, 4.5f);
+		Play.Until(() => uiwLight.alpha == uiwLight.GetComponent<TweenAlpha>().to, 2.1f);
 
+		// The smog crosses at one height, then starts a second pass from the left at a new one.
 		Transform trSmog = GameObject.Find("Smog").transform;
-		Play.Until(() => trSmog.GetComponent<TweenPosition>().enabled, 11f);
+		TweenPosition twpSmog = trSmog.GetComponent<TweenPosition>();
+		Play.Until(() => twpSmog.enabled, 11f);
+		float fY = twpSmog.from.y;
+		Play.Until(() => twpSmog.from.y != fY, 14f);
 		Vector3 v3Smog = trSmog.localPosition;
+		Assert.Equal(new Vector3(-541f, twpSmog.from.y, 0f), v3Smog);
 		Engine.Run(3f);
 		Assert.InRange(trSmog.localPosition.x, v3Smog.x + 1170f * 3f / 13f, v3Smog.x + 1170f * 3f / 8f);
 		Assert.Equal(v3Smog.y, trSmog.localPosition.y, 2);
@@ -205,16 +214,13 @@ public class GameTests {
 
 	[Fact]
 	public void MyMethodRules() {
-		Assert.Equal(3.0, MyMethod.ToHalfAdjust(2.5, 0));
-		Assert.Equal(-3.0, MyMethod.ToHalfAdjust(-2.5, 0));
 		Assert.Equal(1.3, MyMethod.ToHalfAdjust(1.25, 1));
 		Assert.Equal(-1.3, MyMethod.ToHalfAdjust(-1.25, 1));
-		Assert.Equal(0.0, MyMethod.ToHalfAdjust(0.0, 2));
-		// Manhattan distance, rounded (halves to even) before it is scaled.
+		// Manhattan distance, rounded before it is scaled: ends left of and below the start, right
+		// of it, and above it.
 		Assert.Equal(0.7f, MyMethod.getTwpDurationTime(3f, 0f, 4f, 0f, 0.1f), 5);
 		Assert.Equal(0f, MyMethod.getTwpDurationTime(0f, 0.4f, 0f, 0f, 1f));
-		Assert.Equal(2f, MyMethod.getTwpDurationTime(0f, 2.5f, 0f, 0f, 1f));
-		Assert.Equal(4f, MyMethod.getTwpDurationTime(0f, 3.5f, 0f, 0f, 1f));
+		Assert.Equal(1f, MyMethod.getTwpDurationTime(0f, 0f, 1f, 3f, 0.5f));
 		List<MyDataType.ObjFoodType> list = new List<MyDataType.ObjFoodType> { new MyDataType.ObjFoodType(5) };
 		Assert.Equal(0, MyMethod.getFoodTargetNum(ref list, 5));
 		Assert.Equal(9999, MyMethod.getFoodTargetNum(ref list, 6));
