@@ -329,8 +329,8 @@ public class CharaCtrl : MonoBehaviour {
 			gcGame.listFoodAppear[iFoodListNum].uisObj.depth = 9999;
 			// 同時に食べてしまうとき待機時間を短くする(２個以上食べる時)
 			if(1 < gcGame.listFoodEat.Count){
-				// These shorter waits are kept after the queue empties, because nothing shown sets
-				// them back to 0.5 and 1.0 seconds.
+				// These shorter waits last until the queue empties; scFoodEat sets them back to 0.5
+				// and 1.0 seconds then.
 				fEatActWaitTime1 = 0.2f;
 				fEatActWaitTime2 = 0.5f;
 			}
@@ -414,6 +414,8 @@ public class CharaCtrl : MonoBehaviour {
 				// bEat is cleared only when the queue is empty; during a level-up it stays true
 				// and setCharaAutoMove returns early until something else clears it.
 				bEat = false;
+				fEatActWaitTime1 = 0.5f;
+				fEatActWaitTime2 = 1.0f;
 			}
 		}
 	}

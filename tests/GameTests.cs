@@ -78,6 +78,11 @@ public class GameTests {
 		Assert.Empty(gcGame.listFoodEat);
 		Assert.False(gcGame.S_ObjChara.CharaScript.bEat);
 		Play.Until(() => gcGame.listFoodAppear.Count == 3, 7f);
+		// Once the queue is empty a single food takes the 1.0 s eat again.
+		MyDataType.ObjFoodType c = gcGame.listFoodAppear[0];
+		c.goObj.SendMessage("OnClick");
+		Play.Until(() => !c.uisObj.enabled, 8f);
+		Assert.InRange(Play.Until(() => c.goObj == null, 2f), 0.9f, 1.1f);
 		Assert.Empty(Engine.Errors);
 	}
 
