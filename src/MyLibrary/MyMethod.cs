@@ -49,8 +49,7 @@ public class MyMethod : MonoBehaviour {
     /// <param name="v3Rotate">Euler angles</param>
     public static void setLocalRotate(ref GameObject goObj,Vector3 v3Rotate)
     {
-        // Sets world rotation, not localRotation, despite the name.
-        goObj.transform.rotation = Quaternion.Euler(v3Rotate);
+        goObj.transform.localRotation = Quaternion.Euler(v3Rotate);
     }
     /// <summary>
     /// Twpの時間を変更
