@@ -85,7 +85,7 @@ public class AdsManager : MonoBehaviour {
 		
 		if ( goFelloPush != null )
 		{
-			goTmp = (GameObject) Instantiate( goFelloPush );
+			goTmp = Instantiate( goFelloPush );
 		}
 		
 		// Runs before any ad object spawns, so they can read the device info; it calls Android
@@ -102,7 +102,7 @@ public class AdsManager : MonoBehaviour {
 					// reads the prefab.
 					CArr_AdsBanner[i].gcAdsBanner = CArr_AdsBanner[i].goAdsBanner.GetComponent<AdsManagerBanner>();
 					
-					goTmp = (GameObject) Instantiate( CArr_AdsBanner[i].goAdsBanner );
+					goTmp = Instantiate( CArr_AdsBanner[i].goAdsBanner );
 					goTmp.name = CArr_AdsBanner[i].goAdsBanner.name;
 					
 					CArr_AdsBanner[i].gcAdsBanner = goTmp.GetComponent<AdsManagerBanner>();
@@ -121,7 +121,7 @@ public class AdsManager : MonoBehaviour {
 					// inherits it.
 					CArr_AdsIcon[i].gcAdsIcon.C_AdsDataIcon.iNumber = i;
 					
-					goTmp = (GameObject) Instantiate( CArr_AdsIcon[i].goAdsIcon );
+					goTmp = Instantiate( CArr_AdsIcon[i].goAdsIcon );
 					goTmp.name = CArr_AdsIcon[i].goAdsIcon.name;
 					
 					CArr_AdsIcon[i].gcAdsIcon = goTmp.GetComponent<AdsManagerIcon>();
@@ -131,7 +131,7 @@ public class AdsManager : MonoBehaviour {
 		
 		if ( C_AdsInters.goAdsInters != null )
 		{
-			goTmp = (GameObject) Instantiate ( C_AdsInters.goAdsInters );
+			goTmp = Instantiate ( C_AdsInters.goAdsInters );
 			goTmp.name = C_AdsInters.goAdsInters.name;
 			
 			C_AdsInters.gcAdsInters = goTmp.GetComponent<AdsManagerInters>();
@@ -139,7 +139,7 @@ public class AdsManager : MonoBehaviour {
 		
 		if ( C_AdsWall.goAdsWall != null )
 		{
-			goTmp = (GameObject) Instantiate ( C_AdsWall.goAdsWall );
+			goTmp = Instantiate ( C_AdsWall.goAdsWall );
 			goTmp.name = C_AdsWall.goAdsWall.name;
 			
 			C_AdsWall.gcAdsWall = goTmp.GetComponent<AdsManagerWall>();

@@ -40,7 +40,7 @@ public class AdsManagerBanner : MonoBehaviour {
 		
 		if ( C_AdsDataBanner.goNend != null )
 		{
-			goTmp = (GameObject) Instantiate( C_AdsDataBanner.goNend );
+			goTmp = Instantiate( C_AdsDataBanner.goNend );
 			goTmp.name = C_AdsDataBanner.goNend.name;
 			goTmp.transform.parent = transform;
 			
@@ -49,7 +49,7 @@ public class AdsManagerBanner : MonoBehaviour {
 		
 		if ( C_AdsDataBanner.goZucks != null )
 		{
-			goTmp = (GameObject) Instantiate( C_AdsDataBanner.goZucks );
+			goTmp = Instantiate( C_AdsDataBanner.goZucks );
 			goTmp.name = C_AdsDataBanner.goZucks.name;
 			goTmp.transform.parent = transform;
 			

@@ -33,7 +33,7 @@ public class AdsManagerIcon : MonoBehaviour {
 		
 		if ( C_AdsDataIcon.goNend != null )
 		{
-			GameObject goTmp = (GameObject) Instantiate( C_AdsDataIcon.goNend );
+			GameObject goTmp = Instantiate( C_AdsDataIcon.goNend );
 			goTmp.name = C_AdsDataIcon.goNend.name;
 			goTmp.transform.parent = transform;
 			

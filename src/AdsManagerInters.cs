@@ -39,7 +39,7 @@ public class AdsManagerInters : MonoBehaviour {
 		
 		if ( C_AdsDataInters.goNend != null )
 		{
-			goTmp = (GameObject) Instantiate( C_AdsDataInters.goNend );
+			goTmp = Instantiate( C_AdsDataInters.goNend );
 			goTmp.name = C_AdsDataInters.goNend.name;
 			goTmp.transform.parent = transform;
 			
@@ -48,7 +48,7 @@ public class AdsManagerInters : MonoBehaviour {
 		
 		if ( C_AdsDataInters.goZucks != null )
 		{
-			goTmp = (GameObject) Instantiate( C_AdsDataInters.goZucks );
+			goTmp = Instantiate( C_AdsDataInters.goZucks );
 			goTmp.name = C_AdsDataInters.goZucks.name;
 			goTmp.transform.parent = transform;
 			

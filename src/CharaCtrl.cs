@@ -546,7 +546,7 @@ public class CharaCtrl : MonoBehaviour {
 		// No effect is spawned while a popup is open.
 		if(!gcGame.bPopUpFlg){
 			// 表示するオブジェクトの生成
-			GameObject goNew = Instantiate(gcGame.goAttackParticle) as GameObject;
+			GameObject goNew = Instantiate(gcGame.goAttackParticle);
 			
 			// オブジェクト座標
 			float fTargetXpos = gcGame.listFoodAppear[iFoodListNum].goObj.transform.localPosition.x;

@@ -49,7 +49,7 @@ public class Money : MonoBehaviour {
 	}
 
 	private void generateParticle () {
-		GameObject goImg = Instantiate (gcGame.goCoinParticle) as GameObject;
+		GameObject goImg = Instantiate (gcGame.goCoinParticle);
 		MyMethod.setParrent (ref goImg, ref gcGame.goPanel2, Vector3.one, gameObject.transform.localPosition);
 		goImg.SetActive (true);
 		ParticleSystem particle = goImg.GetComponent<ParticleSystem> ();
