@@ -15,7 +15,8 @@ public class CharaCtrl : MonoBehaviour {
 	[HideInInspector]
 	public bool bEat;
 	int iFoodListNum;	// 食べるものが重複するとエラーが発生する為それを防ぐ
-	GameObject goTmp;	// 食べるアニメ開始前にちょっと待つアレ
+	GameObject goTmp;
+	// 食べるアニメ開始前にちょっと待つアレ
 	float fEatActWaitTime1 = 0.5f;
 	// 食べてるアニメ終了までちょっと待つアレ
 	float fEatActWaitTime2 = 1.0f;
@@ -146,11 +147,11 @@ public class CharaCtrl : MonoBehaviour {
 	public void setCharaObjTwpEnd(){
 		if(!gcGame.bEndingEnd){
 			if(!gcGame.bLvUp){
-				// The empty branch is intentional: a finish while idling, in the default state or
-				// in Serif does nothing. Any other state starts the idle motion, then after 2
-				// seconds the next wander.
+				// The empty branch is intentional: a finish while idling, in Idol or in Serif
+				// does nothing. Any other state starts the idle motion, then after 2 seconds the
+				// next wander.
 				if(gcGame.E_CharaState == EnumCharaState.Idoling 
-				   || gcGame.E_CharaState == default(EnumCharaState) 
+				   || gcGame.E_CharaState == EnumCharaState.Idol 
 				   || gcGame.E_CharaState == EnumCharaState.Serif){}else{
 					setCharaIdol();
 					StartCoroutine("scSetCharaIdolingEnd");
