@@ -287,7 +287,7 @@ public class AdsManager : MonoBehaviour {
 		_Public	ctrlShowInters
 		
 		_Arg	bFrequency:  nach Haeufigkeit?
-		_ARg	fInterval:  Zeitintervalanzeigen
+		_Arg	fInterval:  Zeitintervalanzeigen
 		
 		_Data	zeigt Cover Screen an.
 	========== */
@@ -406,9 +406,8 @@ public class AdsManager : MonoBehaviour {
 		AndroidJavaObject display = windowManager.Call<AndroidJavaObject>("getDefaultDisplay");
 		display.Call("getMetrics", displayMetrics);
 		
-		float density = displayMetrics.Get<float>("density");
 		// Returns the display density and ignores size, so width and height get the same value.
-		return density;
+		return displayMetrics.Get<float>("density");
 	}
 	
 	
@@ -424,18 +423,17 @@ public class AdsManager : MonoBehaviour {
 		AndroidJavaObject display = windowManager.Call<AndroidJavaObject>("getDefaultDisplay");
 		display.Call("getMetrics", displayMetrics);
 		
-		float iXDpi = displayMetrics.Get<float>("xdpi");
-		float iYDpi = displayMetrics.Get<float>("ydpi");
+		float fXDpi = displayMetrics.Get<float>("xdpi");
+		float fYDpi = displayMetrics.Get<float>("ydpi");
 		
 		int iWidthPixels = displayMetrics.Get<int>("widthPixels");
 		int iHeightPixels = displayMetrics.Get<int>("heightPixels");
 		
 		// Example: 1080/480 = 2.25 and 1920/480 = 4.0 inches give a diagonal of about 4.59.
-		float fWIn = iWidthPixels/iXDpi;
-		float fHIn = iHeightPixels/iYDpi;
+		float fWIn = iWidthPixels/fXDpi;
+		float fHIn = iHeightPixels/fYDpi;
 		
-		double dInch = System.Math.Sqrt( ( fWIn * fWIn ) + ( fHIn * fHIn ) );
-		return dInch;
+		return System.Math.Sqrt( ( fWIn * fWIn ) + ( fHIn * fHIn ) );
 	}
 	
 	
