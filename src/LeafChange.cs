@@ -14,13 +14,13 @@ public class LeafChange : MonoBehaviour {
 	}
 
 	private void change () {
-		StartCoroutine ("waitFotChange");
+		StartCoroutine ("waitForChange");
 	}
 
 	/// <summary>
 	/// Plays the three-frame sway 1-2-3-2-1 at 0.2 s per frame, then waits 2 to 4 s.
 	/// </summary>
-	private IEnumerator waitFotChange () {
+	private IEnumerator waitForChange () {
 
 		uisObj.spriteName = "bg05_11_yanagi1";
 		yield return new WaitForSeconds(0.2f);

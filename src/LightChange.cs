@@ -14,10 +14,10 @@ public class LightChange : MonoBehaviour {
 	}
 	
 	private void change () {
-		StartCoroutine ("waitFotChange");
+		StartCoroutine ("waitForChange");
 	}
 	
-	private IEnumerator waitFotChange () {
+	private IEnumerator waitForChange () {
 		twaObj.ResetToBeginning();
 		twaObj.PlayForward();
 		// The new duration only takes effect on the next cycle, since the tween is already
