@@ -163,8 +163,7 @@ public class MyDataType : MonoBehaviour {
         public GameObject goObjConfirmReset;
 
         /// <summary>
-        /// All nine setting-screen references start as goInit. twsInit has no counterpart in
-        /// ObjPopUpHelp below, so it is discarded there.
+        /// All nine setting-screen references start as goInit.
         /// </summary>
         public ObjPopUpSetting(
                         GameObject goInit = null
